@@ -1,0 +1,5 @@
+namespace Pelmenia.Dash.CommentService.Localization;
+
+public class CommentServiceResource
+{
+}
