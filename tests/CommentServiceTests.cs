@@ -9,7 +9,7 @@ namespace Pelmenia.Dash.CommentService.Tests;
 
 public class CommentServiceTests
 {
-    const string Read = "CommentService.Comment", Create = "CommentService.Comment.Create";
+    const string Read = "CommentService.Comment", Create = Read + ".Create", Update = Read + ".Update", Delete = Read + ".Delete";
 
     static void SignIn(string feature, params string[] permissions) =>
         Thread.CurrentPrincipal = new ClaimsPrincipal(new ClaimsIdentity(
@@ -31,14 +31,15 @@ public class CommentServiceTests
         var page = await comments.GetListAsync(new() { Sorting = "Text desc", SkipCount = 1, MaxResultCount = 2 });
         Assert.Equal((4L, "cb"), (page.TotalCount, string.Concat(page.Items.Select(c => c.Text))));
         Assert.Equal([4L, 3, 2, 1], (await comments.GetListAsync(new())).Items.Select(c => c.Id));
+        SignIn(Read, Read, Update, Delete);
         await comments.UpdateAsync(1, new() { Text = "e" });
         Assert.Equal("e", (await comments.GetAsync(1)).Text);
         await comments.DeleteAsync(1);
         await Assert.ThrowsAsync<KeyNotFoundException>(() => comments.GetAsync(1));
-        foreach (var (feature, permissions) in new[] { (Read, new[] { Read }), (Read, [Create]), ("", [Read, Create]) })
+        foreach (var (feature, permissions) in new[] { (Read, new[] { Read, Create }), (Read, [Delete]), ("", [Read, Delete]) })
         {
             SignIn(feature, permissions);
-            await Assert.ThrowsAsync<UnauthorizedAccessException>(() => comments.CreateAsync(new()));
+            await Assert.ThrowsAsync<UnauthorizedAccessException>(() => comments.DeleteAsync(2));
         }
     }
 }

@@ -37,9 +37,6 @@ public class CommentAppService : CrudAppService<
     protected override string GetPolicyName { get; set; } = "CommentService.Comment";
     protected override string GetListPolicyName { get; set; } = "CommentService.Comment";
     protected override string CreatePolicyName { get; set; } = "CommentService.Comment.Create";
-    /// <summary>
-    /// Update and delete check the same policy name as create.
-    /// </summary>
-    protected override string UpdatePolicyName { get; set; } = "CommentService.Comment.Create";
-    protected override string DeletePolicyName { get; set; } = "CommentService.Comment.Create";
+    protected override string UpdatePolicyName { get; set; } = "CommentService.Comment.Update";
+    protected override string DeletePolicyName { get; set; } = "CommentService.Comment.Delete";
 }
